@@ -6,6 +6,7 @@ using UnityEngine;
 public class RendaBtn : MonoBehaviour {
 
   public Camera UICamera;
+  public GameObject score;
   RaycastHit hit = new RaycastHit();
   Ray ray = new Ray();
 
@@ -26,6 +27,7 @@ public class RendaBtn : MonoBehaviour {
         if (Input.GetMouseButtonDown (0)) {
           rendaCount++;
           Debug.Log ("renda : " + rendaCount);
+          score.SendMessage ("DispScore");
         }
       }
     }

@@ -55,9 +55,7 @@ public class ScreenSIze : MonoBehaviour {
       Resizecamera = GameObject.FindWithTag("MainCamera").camera;
       Debug.Log ("cameraW" +Resizecamera.pixelWidth);
       Debug.Log ("cameraH" +Resizecamera.pixelHeight);
-      // The rect is computed but not applied to the camera, so the logs before and after show the
-      // same size.
-      Rect rect = calcAspect(m_x_aspect, m_y_aspect);//3:4の画面の場合
+      Resizecamera.rect = calcAspect(m_x_aspect, m_y_aspect);//3:4の画面の場合
       Debug.Log ("AftercameraW" +Resizecamera.pixelWidth);
       Debug.Log ("AftercameraH" +Resizecamera.pixelHeight);
     }
