@@ -24,7 +24,7 @@ public class ScreenSIze : MonoBehaviour {
     float request_aspect = width / height;
     
     //本端末の比率
-    float device_aspect = (float)Screen.width / (float)Screen.height;
+    float device_aspect = (float)Screen.width / Screen.height;
     
     //比率から拡大率算出
     float scale = device_aspect / request_aspect;
