@@ -42,16 +42,12 @@ public class Result : MonoBehaviour {
     } else {
       rankNo = "6";
     }
-    Texture Images = Resources.Load("Textures/Rank/" + rankNo) as Texture;
-    GameObject Plane = GameObject.Find("Rank");
-    Plane.renderer.material.mainTexture = Images;
+    GameObject.Find("Rank").renderer.material.mainTexture = Resources.Load("Textures/Rank/" + rankNo) as Texture;
 
     // Example: a score of 260 gives judgeRank 4, setting colkey1 to colkey4 to 1; earlier unlocks
     // are never cleared.
     for (int i = 1; i <= judgeRank; i++) {
-      int colorKey = PlayerPrefs.GetInt("colkey" +i);
-
-      if(colorKey != 1){
+      if(PlayerPrefs.GetInt("colkey" +i) != 1){
       PlayerPrefs.SetInt("colkey" +i, 1);
       }
     }
